@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="CreatePatch" MasterPageFile="~/Site.master" %>
