@@ -26,14 +26,14 @@ public class CreatePatch : System.Web.UI.Page
                     URLMessage message = new URLMessage(userData);
 
                     HiddenField hdfExecutive_id = (HiddenField)Page.Master.FindControl("hdfExecutive_id");
-                    HiddenField hdfCurrentExecRole = (HiddenField)Page.Master.FindControl("TokenRights");
+                    HiddenField hdfTokenRights = (HiddenField)Page.Master.FindControl("TokenRights");
                     HiddenField hdfAppMode = (HiddenField)Page.Master.FindControl("hdfAppMode");
                     HiddenField hdfUserName = (HiddenField)Page.Master.FindControl("hdfUserName");
 
                     // Missing ticket parameters become empty strings, not errors.
                     hdfUserName.Value = message.GetParam("ExecutiveUserName", "");
                     hdfExecutive_id.Value = message.GetParam("ExecutiveUserID", "");
-                    hdfCurrentExecRole.Value = message.GetParam("TokenRights", "");
+                    hdfTokenRights.Value = message.GetParam("TokenRights", "");
                     hdfAppMode.Value = message.GetParam("AppMode", "");
                 }
                 else
